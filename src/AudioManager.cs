@@ -122,7 +122,7 @@ public class AudioManager : MonoBehaviour {
     /// PlayOneShot layers over whatever this source is playing; scaleVolume multiplies the volume
     /// set in Update.
     /// </summary>
-    public void PlayOnShot(string name,float scaleVolume)
+    public void PlayOnShot(string name,float scaleVolume = 1f)
     {
         Sound s = Array.Find(sounds, sound => sound.name == name);
         if (s == null)
