@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
@@ -15,9 +16,12 @@ public static class Scenes
     static UiManager ui;
     static GameObject smallMeteor, bigMeteor, ammoDot, cashDot, shadow, enemyBullet, enemyBulletHoming;
 
-    static Color defaultBlue = new Color(0.2f, 0.5f, 1f), reverseYellow = new Color(1f, 0.9f, 0.2f), boucePink = new Color(1f, 0.4f, 0.8f);
-    static Color laserGreen = new Color(0.3f, 1f, 0.3f), shotgunOrange = new Color(1f, 0.6f, 0.1f), plazmaBlue = new Color(0.4f, 0.9f, 1f);
-    static Color rocketPurple = new Color(0.6f, 0.3f, 1f), motherGreen = new Color(0.1f, 0.6f, 0.2f);
+    static readonly Dictionary<string, Color> colours = new Dictionary<string, Color>
+    {
+        { "defaultBlue", new Color(0.2f, 0.5f, 1f) }, { "reverseYellow", new Color(1f, 0.9f, 0.2f) }, { "boucePink", new Color(1f, 0.4f, 0.8f) },
+        { "laserGreen", new Color(0.3f, 1f, 0.3f) }, { "shotgunOrange", new Color(1f, 0.6f, 0.1f) }, { "plazmaBlue", new Color(0.4f, 0.9f, 1f) },
+        { "rocketPurple", new Color(0.6f, 0.3f, 1f) }, { "motherGreen", new Color(0.1f, 0.6f, 0.2f) },
+    };
 
     public static void Setup()
     {
@@ -229,34 +233,41 @@ public static class Scenes
         return go;
     }
 
-    static GameObject[] Guns(GameObject ship)
+    static void Set(object target, string field, object value)
     {
-        Obj("MainDelo", ship, 0, 0.6f);
-        Obj("SideDeloL", ship, -0.4f, 0.3f);
-        Obj("SideDeloR", ship, 0.4f, 0.3f);
-        Obj("BackDelo", ship, 0, -0.6f).transform.localRotation = Quaternion.Euler(0, 0, 180);
-        Obj("LaserDelo", ship, 0, 0.6f);
-        Obj("LaserPoint", ship, 0, 3.1f);
-        var guns = new GameObject[5];
-        float[] fan = { 0, 10, 20, -10, -20 };
-        for (int i = 0; i < 5; i++)
-        {
-            guns[i] = i == 0 ? ship.transform.GetChild(0).gameObject : Obj("Shotgun" + i, ship, 0, 0.6f);
-            guns[i].transform.localRotation = Quaternion.Euler(0, 0, fan[i]);
-        }
-        return guns;
+        FieldInfo f = target.GetType().GetField(field);
+        if (f != null) f.SetValue(target, value);
     }
 
-    static GameObject Child(GameObject ship, string name)
+    /// <summary>
+    /// The ship's children, templates and colours, set on the fields of the same names as the
+    /// scene's inspector would (Player and PlayerUpgradeMenu share them).
+    /// </summary>
+    static void Wire(MonoBehaviour ship, bool children, bool templates)
     {
-        for (int i = 0; i < ship.transform.childCount; i++)
+        foreach (var colour in colours) Set(ship, colour.Key, colour.Value);
+        if (!children) return;
+        GameObject go = ship.gameObject;
+        var guns = new List<GameObject> { Obj("MainDelo", go, 0, 0.6f), Obj("SideDeloL", go, -0.4f, 0.3f), Obj("SideDeloR", go, 0.4f, 0.3f), Obj("BackDelo", go, 0, -0.6f), Obj("LaserDelo", go, 0, 0.6f), Obj("LaserPoint", go, 0, 3.1f) };
+        guns[3].transform.localRotation = Quaternion.Euler(0, 0, 180);
+        float[] fan = { 10, 20, -10, -20 };
+        for (int i = 1; i <= 4; i++)
         {
-            if (ship.transform.GetChild(i).name == name) return ship.transform.GetChild(i).gameObject;
+            guns.Add(Obj("Shotgun" + i, go, 0, 0.6f));
+            guns[guns.Count - 1].transform.localRotation = Quaternion.Euler(0, 0, fan[i - 1]);
         }
-        return null;
+        foreach (GameObject gun in guns) Set(ship, char.ToLower(gun.name[0]) + gun.name.Substring(1), gun);
+        if (!templates) return;
+        Set(ship, "bullet", Shot("Bullet", 1, 0.1f));
+        Set(ship, "bulletYellow", Shot("BulletYellow", 1, 0.1f));
+        Set(ship, "bulletShotgun", Shot("BulletShotgun", 1, 0.1f));
+        Set(ship, "bulletBounce", Shot("BulletBounce", 2, 0.1f));
+        Set(ship, "bulletLaser", Shot("Laser", 3, 0, true));
+        Set(ship, "bulletPlazma", Plazma());
+        Set(ship, "bulletRocket", Rocket("Rocket"));
     }
 
-    static Player Ship(bool game)
+    static Player Ship(bool game, bool templates)
     {
         GameObject go = Obj("Ship");
         go.AddComponent<Rigidbody2D>().drag = 2f;
@@ -265,30 +276,13 @@ public static class Scenes
         p.pS = go.AddComponent<ParticleSystem>();
         p.speedForce = 8f;
         p.speedOfRotate = 150f;
-        p.defaultBlue = defaultBlue;
-        p.reverseYellow = reverseYellow;
-        p.boucePink = boucePink;
-        p.laserGreen = laserGreen;
-        p.shotgunOrange = shotgunOrange;
-        p.plazmaBlue = plazmaBlue;
-        p.rocketPurple = rocketPurple;
-        p.motherGreen = motherGreen;
+        Wire(p, game, templates);
         p.Red = new Color(1f, 0f, 0f);
         p.White = Color.white;
         p.Yellow = new Color(1f, 1f, 0f);
         if (!game) return p;
         go.tag = "Player";
         go.AddComponent<CircleCollider2D>().radius = 0.3f;
-        GameObject[] guns = Guns(go);
-        p.mainDelo = guns[0];
-        p.shotgun1 = guns[1];
-        p.shotgun2 = guns[2];
-        p.shotgun3 = guns[3];
-        p.shotgun4 = guns[4];
-        p.sideDeloL = Child(go, "SideDeloL");
-        p.sideDeloR = Child(go, "SideDeloR");
-        p.backDelo = Child(go, "BackDelo");
-        p.laserDelo = Child(go, "LaserDelo");
         Obj("Touch").AddComponent<TouchFollower>();
         GameObject joystick = Obj("Joystick");
         FloatingJoystick stick = joystick.AddComponent<FloatingJoystick>();
@@ -331,7 +325,7 @@ public static class Scenes
         loading.defaultTimer = 0.3f;
         loading.loadTimer = 2f;
 
-        Ship(false);
+        Ship(false, false);
 
         float w = 2 * 8.9f + 2, h = 2 * 5f + 2;
         for (int i = 1; i <= 8; i++)
@@ -407,7 +401,7 @@ public static class Scenes
         sm.coinsTxt = Txt("Coins");
         sm.uImanagerScript = u;
 
-        Player p = Ship(true);
+        Player p = Ship(true, true);
         u.joystick = roots.Find(r => r.name == "Joystick");
         p.ammoTxt = Txt("Ammo");
         p.cashTxt = Txt("Cash");
@@ -424,13 +418,6 @@ public static class Scenes
         p.explosionBlueLight = Effect("ExplosionBlueLight");
         p.explosionPurple = Effect("ExplosionPurple");
         p.explosionMotherGreen = Effect("ExplosionMotherGreen");
-        p.bullet = Shot("Bullet", 1, 0.1f);
-        p.bulletYellow = Shot("BulletYellow", 1, 0.1f);
-        p.bulletShotgun = Shot("BulletShotgun", 1, 0.1f);
-        p.bulletBounce = Shot("BulletBounce", 2, 0.1f);
-        p.bulletLaser = Shot("Laser", 3, 0, true);
-        p.bulletPlazma = Plazma();
-        p.bulletRocket = Rocket("Rocket");
         p.bulletMotherGreen = Rocket("MotherGreen");
 
         GameObject path = Obj("Path");
@@ -588,30 +575,7 @@ public static class Scenes
         PlayerUpgradeMenu p = go.AddComponent<PlayerUpgradeMenu>();
         p.pS = go.AddComponent<ParticleSystem>();
         p.ammoTxt = Txt("PreviewAmmo");
-        GameObject[] guns = Guns(go);
-        p.mainDelo = guns[0];
-        p.shotgun1 = guns[1];
-        p.shotgun2 = guns[2];
-        p.shotgun3 = guns[3];
-        p.shotgun4 = guns[4];
-        p.sideDeloL = Child(go, "SideDeloL");
-        p.sideDeloR = Child(go, "SideDeloR");
-        p.backDelo = Child(go, "BackDelo");
-        p.laserDelo = Child(go, "LaserDelo");
-        p.defaultBlue = defaultBlue;
-        p.reverseYellow = reverseYellow;
-        p.boucePink = boucePink;
-        p.laserGreen = laserGreen;
-        p.shotgunOrange = shotgunOrange;
-        p.plazmaBlue = plazmaBlue;
-        p.rocketPurple = rocketPurple;
-        p.bullet = Shot("Bullet", 1, 0.1f);
-        p.bulletYellow = Shot("BulletYellow", 1, 0.1f);
-        p.bulletShotgun = Shot("BulletShotgun", 1, 0.1f);
-        p.bulletBounce = Shot("BulletBounce", 2, 0.1f);
-        p.bulletLaser = Shot("Laser", 3, 0, true);
-        p.bulletPlazma = Plazma();
-        p.bulletRocket = Rocket("Rocket");
+        Wire(p, true, true);
         return p;
     }
 
@@ -652,7 +616,7 @@ public static class Scenes
         ModeButtons(u);
         u.objectToDestroy = Obj("Taps");
         Btn("PlayBtn", u.Play);
-        Ship(true);
+        Ship(true, false);
     }
 
     static void Tutorial(string name)
