@@ -617,6 +617,8 @@ public static class Scenes
         u.objectToDestroy = Obj("Taps");
         Btn("PlayBtn", u.Play);
         Ship(true, false);
+        FloatingJoystick stick = roots.Find(r => r.name == "Joystick").GetComponent<FloatingJoystick>();
+        foreach (Image mode in new[] { u.btnFinger, u.btnClassic, u.btnJoystick }) mode.GetComponent<Button>().onClick.AddListener(stick.LoadOptions);
     }
 
     static void Tutorial(string name)

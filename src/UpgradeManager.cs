@@ -262,7 +262,7 @@ public class UpgradeManager : MonoBehaviour
         cash = cash + x;
         PlayerPrefs.SetInt("cash", cash);
 
-        PlayGamesScript.AddScoreToLeaderboard("YOUR_LEADERBOARD_ID_RICHERS", cash);
+        PlayGamesScript.AddScoreToLeaderboard("LEADERBOARD_CASH_ID", cash);
 
     }
 
