@@ -81,11 +81,6 @@ namespace UnityEngine
             isPlaying = true;
         }
 
-        public void Stop()
-        {
-            isPlaying = false;
-        }
-
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
         {
         }
