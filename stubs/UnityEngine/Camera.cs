@@ -13,9 +13,9 @@ namespace UnityEngine
         {
             get
             {
-                foreach (Component c in World.ActiveComponents())
+                foreach (Component c in World.components)
                 {
-                    if (c is Camera cam && cam.tag == "MainCamera") return cam;
+                    if (c is Camera cam && World.Runs(c) && cam.tag == "MainCamera") return cam;
                 }
                 return null;
             }

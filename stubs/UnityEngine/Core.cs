@@ -69,9 +69,9 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (Component c in World.ActiveComponents())
+            foreach (Component c in World.components)
             {
-                if (c is T t) return t;
+                if (c is T t && World.Runs(c)) return t;
             }
             return null;
         }

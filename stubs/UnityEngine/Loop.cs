@@ -49,7 +49,6 @@ namespace UnityEngine
         public static void Reset()
         {
             World.Clear(true);
-            World.invokes.Clear();
             Time.timeScale = 1f;
             Time.time = 0f;
             Input.Clear();

@@ -26,7 +26,7 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadSceneAsync(int sceneBuildIndex)
         {
-            pending = sceneBuildIndex;
+            LoadScene(sceneBuildIndex);
         }
 
         public static Scene GetActiveScene()
