@@ -33,7 +33,7 @@ static class G
         Load(0);
     }
 
-    /// <summary>Loads each scene in turn; a load happens at the end of the step, Start runs in the next one.</summary>
+    /// <summary>Loads each scene in turn; a load happens at the end of the step, which then runs the scene's first frame.</summary>
     public static void Load(params int[] scenes)
     {
         foreach (int i in scenes)
@@ -48,7 +48,6 @@ static class G
     {
         PlayerPrefs.SetInt("newbie", 0);
         Load(1, 2);
-        Step();
         return Get<Player>();
     }
 

@@ -246,7 +246,6 @@ public class JobTests
         Boot();
         PlayerPrefs.SetInt("cash", 100);
         Load(1, 3);
-        Step(2);
         Click("Upgrade1");
         Step();
         Assert.Equal(90, PlayerPrefs.GetInt("cash"));

@@ -55,6 +55,7 @@ public class ShieldSpawnTests
     {
         Boot();
         Game().gameObject.SetActive(false);
+        float start = Time.time;
         var seen = new HashSet<Enemy>();
         var sides = new List<float>();
         var times = new List<float>();
@@ -68,7 +69,7 @@ public class ShieldSpawnTests
             }
         }
         Assert.Equal(new[] { 1, -1, 1, -1, 1 }, sides.Select(x => System.Math.Sign(x)));
-        Assert.InRange(times[0], 7.9f, 8.1f);
+        Assert.InRange(times[0] - start, 7.9f, 8.1f);
         Assert.True(times[2] - times[1] < times[1] - times[0] && times[1] - times[0] < 10);
     }
 

@@ -11,7 +11,6 @@ public class ShopTests
         Boot();
         PlayerPrefs.SetInt("cash", cash);
         Load(3);
-        Step(2);
     }
 
     [Fact]

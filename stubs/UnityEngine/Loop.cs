@@ -37,7 +37,8 @@ namespace UnityEngine
                 }
             }
             World.FlushDestroyed();
-            SceneManagement.SceneManager.LoadPending();
+            // A scene loaded now runs its first frame before input can reach it.
+            if (SceneManagement.SceneManager.LoadPending()) Step();
         }
 
         public static void Run(float seconds)

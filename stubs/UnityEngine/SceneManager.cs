@@ -34,14 +34,15 @@ namespace UnityEngine.SceneManagement
             return active;
         }
 
-        internal static void LoadPending()
+        internal static bool LoadPending()
         {
-            if (pending < 0) return;
+            if (pending < 0) return false;
             int index = pending;
             pending = -1;
             World.Clear(false);
             active = new Scene { name = sceneNames[index], buildIndex = index };
             sceneLoaded?.Invoke(active, LoadSceneMode.Single);
+            return true;
         }
 
         internal static void Clear()
