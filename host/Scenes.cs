@@ -456,7 +456,8 @@ public static class Scenes
         comet.AddComponent<Rigidbody2D>();
         Comet c = Circle<Comet>(comet, 0.5f);
         c.advManager = ads.gameObject;
-        c.speedForce = 3f;
+        // The comet faces the Path point with its bottom (rot_z + 90), so a negative force carries it toward that point.
+        c.speedForce = -3f;
         SpawnComet sc = Obj("SpawnComet").AddComponent<SpawnComet>();
         sc.Spawner = true;
         sc.ObjectsToSpawn = new[] { comet };

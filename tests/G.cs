@@ -80,6 +80,13 @@ static class G
     public static GameObject Spawn(GameObject template, float x, float y, float angle = 0) =>
         Object.Instantiate(template, new Vector3(x, y, 0), Quaternion.Euler(0, 0, angle));
 
+    /// <summary>Whether a world position shows inside the main camera's view.</summary>
+    public static bool OnScreen(Vector3 world)
+    {
+        Vector3 p = Camera.main.WorldToScreenPoint(world);
+        return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
+    }
+
     /// <summary>A finger down (or moved) on the screen point over a world position.</summary>
     public static void Touch(Vector3 world) => Input.SetTouch(Camera.main.WorldToScreenPoint(world));
 }
