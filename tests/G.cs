@@ -80,8 +80,15 @@ static class G
     public static GameObject Spawn(GameObject template, float x, float y, float angle = 0) =>
         Object.Instantiate(template, new Vector3(x, y, 0), Quaternion.Euler(0, 0, angle));
 
-    /// <summary>Whether a world position shows inside the main camera's view.</summary>
-    public static bool OnScreen(Vector3 world)
+    /// <summary>Steps a just-spawned object through its Start and at most 5 s more until its centre shows inside the main camera's view; whether it does.</summary>
+    public static bool FliesIntoView(Transform t)
+    {
+        Step();
+        for (int i = 0; i < 250 && !OnScreen(t.position); i++) Step();
+        return OnScreen(t.position);
+    }
+
+    static bool OnScreen(Vector3 world)
     {
         Vector3 p = Camera.main.WorldToScreenPoint(world);
         return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;

@@ -135,10 +135,7 @@ public class JobTests
         Assert.Subset(seen, new HashSet<string> { "SmallMeteor(Clone)", "BigMeteor(Clone)", "AmmoDot(Clone)", "Enemy1(Clone)", "Enemy2(Clone)",
             "EnemyBullet(Clone)", "EnemyBulletHoming(Clone)", "Weapon4(Clone)", "Comet(Clone)" });
         Assert.Single(seen, n => n.StartsWith("Weapon"));
-        Transform comet = Find("Comet(Clone)").transform;
-        Step();
-        for (int i = 0; i < 250 && !OnScreen(comet.position); i++) Step();
-        Assert.True(OnScreen(comet.position));
+        Assert.True(FliesIntoView(Find("Comet(Clone)").transform));
     }
 
     [Fact]
@@ -232,9 +229,7 @@ public class JobTests
         Assert.Null(Find("PauseMenu"));
         Input.SetKey(KeyCode.LeftArrow, true); // circles clear of the walls while the comet flies in
         GameObject comet = Spawn(Get<SpawnComet>().ObjectsToSpawn[0], 0, 0);
-        Step();
-        for (int i = 0; i < 250 && !OnScreen(comet.transform.position); i++) Step();
-        Assert.True(OnScreen(comet.transform.position));
+        Assert.True(FliesIntoView(comet.transform));
         Touch(comet.transform.position);
         Step();
         Input.ReleaseTouch();
