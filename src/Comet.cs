@@ -10,9 +10,9 @@ public class Comet : MonoBehaviour {
     Rigidbody2D rb;
     Vector3 myWorld;
     /// <summary>
-    /// Initialized when the component is created, so it holds the screen size at that time.
+    /// Set in Start, so it holds the screen size at that time.
     /// </summary>
-    Vector3 myScreen = new Vector3(Screen.width, Screen.height, 0);
+    Vector3 myScreen;
     float angle;
     float dist;
     Vector3 diff;
@@ -39,6 +39,7 @@ public class Comet : MonoBehaviour {
         angle = Random.Range(0f, 360f);
         rb = GetComponent<Rigidbody2D>();
         // World point of the top-right screen corner; a corner at (3, 5) gives dist 8.
+        myScreen = new Vector3(Screen.width, Screen.height, 0);
         myWorld = Camera.main.ScreenToWorldPoint(myScreen);
         dist = (myWorld.x + myWorld.y);
         UrceniePolohy();
@@ -63,10 +64,13 @@ public class Comet : MonoBehaviour {
         // Translate works in local space after the rotation, so the offset lies dist * 1.41 away:
         // dist 8 gives about 11.3 units.
         transform.Translate(dist, dist, 0);
-        diff = target.position - transform.position;
-        diff.Normalize();
-        rot_z = Mathf.Atan2(diff.y, diff.x) * Mathf.Rad2Deg;
-        transform.rotation = Quaternion.Euler(0f, 0f, rot_z + 90);
+        if (target != null)
+        {
+            diff = target.position - transform.position;
+            diff.Normalize();
+            rot_z = Mathf.Atan2(diff.y, diff.x) * Mathf.Rad2Deg;
+            transform.rotation = Quaternion.Euler(0f, 0f, rot_z + 90);
+        }
     }
     private void OnMouseDown()
     {

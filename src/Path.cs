@@ -3,14 +3,15 @@ using UnityEngine;
 public class Path : MonoBehaviour
 {
     /// <summary>
-    /// Screen size is read when the field initializes; the world-space corner is worked out in
-    /// Start once the main camera exists.
+    /// Screen size is read and the world-space corner worked out in Start, once the main camera
+    /// exists.
     /// </summary>
-    private Vector3 myScreen = new Vector3(Screen.width, Screen.height, 0), myWorld;
+    private Vector3 myScreen, myWorld;
     private float distx, disty, deleter=1.4f;
     
     void Start()
     {
+        myScreen = new Vector3(Screen.width, Screen.height, 0);
         myWorld = Camera.main.ScreenToWorldPoint(myScreen);
         InvokeRepeating("ChangePosition", 0, 20);
     }

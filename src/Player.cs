@@ -21,10 +21,10 @@ public class Player : MonoBehaviour
     public Joystick joystick;
 
     /// <summary>
-    /// Captured from Screen size at construction; Start converts it to world units to get the
+    /// Captured from Screen size in Start, which converts it to world units to get the
     /// half-extents of the visible area.
     /// </summary>
-    Vector3 myScreen = new Vector3(Screen.width, Screen.height, 0f);
+    Vector3 myScreen;
     Vector3 startPosition;
     Vector3 startRotation;
     private Vector3 myWorld;
@@ -107,6 +107,7 @@ public class Player : MonoBehaviour
         // Only one touch is read, so touch steering and the screen-half test below always see the
         // first finger.
         Input.multiTouchEnabled = false;
+        myScreen = new Vector3(Screen.width, Screen.height, 0f);
         myWorld = Camera.main.ScreenToWorldPoint(myScreen);
         temp = myWorld;
         startPosition = transform.position;

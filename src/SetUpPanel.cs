@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class SetUpPanel : MonoBehaviour
 {
-    Vector3 myScreen = new Vector3(Screen.width, Screen.height, 0f);
+    Vector3 myScreen;
     SpriteRenderer m_SpriteRenderer;
     Color newColor;
     public int Miesto;
@@ -23,6 +23,7 @@ public class SetUpPanel : MonoBehaviour
     public float rychlostSvetla;
     void Init()
     {
+        myScreen = new Vector3(Screen.width, Screen.height, 0f);
         myWorld = Camera.main.ScreenToWorldPoint(myScreen);
         m_SpriteRenderer = GetComponent<SpriteRenderer>();
         newColor = m_SpriteRenderer.color;

@@ -9,9 +9,9 @@ public class Spawner : MonoBehaviour
     private GameObject uiGO;
 
     /// <summary>
-    /// The field initializer reads the screen size when the object is created.
+    /// Init reads the screen size at Start.
     /// </summary>
-    private Vector3 myScreen = new Vector3(Screen.width, Screen.height, 0);
+    private Vector3 myScreen;
     private Vector3 myWorld;
     private Vector3 meteorPos;
 
@@ -42,6 +42,7 @@ public class Spawner : MonoBehaviour
         RandomMiesto();
         SetUpBigTimer();
         SetUpSmallTimer();
+        SetUpAmmoTimer();
     }
 
     // Update is called once per frame
@@ -71,8 +72,7 @@ public class Spawner : MonoBehaviour
                 SpawnBigMeteor();
             }
 
-            // Ammo spawns only outside the main menu. Its timer is never set at start, so the
-            // first ammo comes on the first frame.
+            // Ammo spawns only outside the main menu.
             SpawnAmmo();
         }
         
@@ -80,6 +80,7 @@ public class Spawner : MonoBehaviour
     void Init()                 
     {
         // calculate the world-space position of the top right screen corner
+        myScreen = new Vector3(Screen.width, Screen.height, 0);
         myWorld = Camera.main.ScreenToWorldPoint(myScreen);
         uiGO = GameObject.Find("UiManager");
         ui = uiGO.GetComponent<UiManager>();

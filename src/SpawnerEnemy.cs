@@ -23,7 +23,7 @@ public class SpawnerEnemy : MonoBehaviour
     private UiManager ui;
     private GameObject uiGO;
 
-    private Vector3 myScreen = new Vector3(Screen.width, Screen.height, 0);
+    private Vector3 myScreen;
     private Vector3 myWorld;
 
     private Vector3 enemyPos;
@@ -33,6 +33,7 @@ public class SpawnerEnemy : MonoBehaviour
     {
         // World point at the screen's top-right corner; its x and y set the spawn edges and the
         // vertical spawn range.
+        myScreen = new Vector3(Screen.width, Screen.height, 0);
         myWorld = Camera.main.ScreenToWorldPoint(myScreen);
         uiGO = GameObject.Find("UiManager");
         ui = uiGO.GetComponent<UiManager>();

@@ -24,7 +24,7 @@ public class SpawnerWeapon : MonoBehaviour
     private UiManager ui;
     private GameObject uiGO;
 
-    private Vector3 myScreen = new Vector3(Screen.width, Screen.height, 0);
+    private Vector3 myScreen;
     private Vector3 myWorld;
 
     private Vector3 meteorPos;
@@ -51,6 +51,7 @@ public class SpawnerWeapon : MonoBehaviour
 
     private void Init()
     {
+        myScreen = new Vector3(Screen.width, Screen.height, 0);
         myWorld = Camera.main.ScreenToWorldPoint(myScreen);
         uiGO = GameObject.Find("UiManager");
         ui = uiGO.GetComponent<UiManager>();
@@ -78,9 +79,7 @@ public class SpawnerWeapon : MonoBehaviour
             if (weaponTimer <= 0)
             {
 
-                // Weapon 8 is left out of this check, so with weapons 1 to 7 locked nothing spawns
-                // even if weapon 8 is open.
-                if (lockWeapon1 == 1 && lockWeapon2 == 1 && lockWeapon3 == 1 && lockWeapon4 == 1 && lockWeapon5 == 1 && lockWeapon6 == 1 && lockWeapon7 == 1){
+                if (lockWeapon1 == 1 && lockWeapon2 == 1 && lockWeapon3 == 1 && lockWeapon4 == 1 && lockWeapon5 == 1 && lockWeapon6 == 1 && lockWeapon7 == 1 && lockWeapon8 == 1){
                     Debug.Log("All Weapons are locked, dont spawn any....");
                     SetUpWeaponTimer();
                 }
