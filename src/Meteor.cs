@@ -30,7 +30,7 @@ public class Meteor : MonoBehaviour
         Scene currentScene = SceneManager.GetActiveScene();
         sceneName = currentScene.name;
         // In the tutorial scenes no ScoreManager is looked up and sm stays null, so the scoring
-        // branches below would throw there.
+        // branches below skip the score there.
         if (sceneName != "Tutorial" && sceneName != "TutorialPlay")
         {
             sMGO = GameObject.Find("ScoreManager");
@@ -87,12 +87,12 @@ public class Meteor : MonoBehaviour
     { 
         int chanceD = Random.Range(0, 100);
         // Type 2 uses the cash chance and type 1 the ammo chance, and both spawn the same Ammo
-        // prefab. With chanceD from 0 to 99 and <=, a setting of 0 still gives about 1 in 100.
-        if (type == 2 && chanceD <= cashDrop)
+        // prefab. With chanceD from 0 to 99 and <, a setting of 10 gives 10 in 100.
+        if (type == 2 && chanceD < cashDrop)
         {
             Instantiate(Ammo, transform.position, transform.rotation);
         }
-        if (type == 1 && chanceD <= pravdepodobnostAmmo)
+        if (type == 1 && chanceD < pravdepodobnostAmmo)
         {
             Instantiate(Ammo, transform.position, transform.rotation);
         }
@@ -115,7 +115,7 @@ public class Meteor : MonoBehaviour
                 DestroyChangeGetBullet();
                 FindObjectOfType<AudioManager>().PlayOnShot("Explosion_meteor");
                 Instantiate(vybuch, transform.position, transform.rotation);
-                sm.AddScore(scoreForMeteor);
+                if (sm != null) sm.AddScore(scoreForMeteor);
             }
             if (col.gameObject.tag == "Deleter")
             {
@@ -132,7 +132,7 @@ public class Meteor : MonoBehaviour
                 Destroy(this.gameObject);
                 FindObjectOfType<AudioManager>().PlayOnShot("Explosion_meteor");
                 Instantiate(vybuch, transform.position, transform.rotation);
-                sm.AddScore(scoreForMeteor);
+                if (sm != null) sm.AddScore(scoreForMeteor);
             }
             // The shadow is made only in the "Game" scene and only once per meteor.
             if (col.gameObject.tag == "Wall" && sceneName == "Game" && makeShadow)
@@ -152,7 +152,7 @@ public class Meteor : MonoBehaviour
                 // give no drop.
                 Instantiate(meteorDestroyed, transform.position, transform.rotation);
                 Instantiate(vybuch, transform.position, transform.rotation);
-                sm.AddScore(scoreForMeteor);
+                if (sm != null) sm.AddScore(scoreForMeteor);
             }
             if (col.gameObject.tag == "Explosion")
             {
@@ -169,7 +169,7 @@ public class Meteor : MonoBehaviour
                 FindObjectOfType<AudioManager>().PlayOnShot("Explosion_meteor");
                 Destroy(this.gameObject);
                 Instantiate(vybuch, transform.position, transform.rotation);
-                sm.AddScore(scoreForMeteor);
+                if (sm != null) sm.AddScore(scoreForMeteor);
             }
             if (col.gameObject.tag == "Wall" && sceneName == "Game" && makeShadow)
             {

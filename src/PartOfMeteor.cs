@@ -56,8 +56,8 @@ public class PartOfMeteor : MonoBehaviour
         {
             Destroy(this.gameObject);
             FindObjectOfType<AudioManager>().PlayOnShot("Explosion_PartOfMeteor");
-             // This throws in the tutorial scenes, where sm is never set.
-             sm.AddScore(scoreForPartMeteor); 
+             // sm is never set in the tutorial scenes, so no score is added there.
+             if (sm != null) sm.AddScore(scoreForPartMeteor); 
 
         }
         if (col.gameObject.tag == "Explosion")
@@ -73,7 +73,7 @@ public class PartOfMeteor : MonoBehaviour
         if (col.gameObject.tag == "Shield")
         {
             FindObjectOfType<AudioManager>().PlayOnShot("Explosion_PartOfMeteor");
-            sm.AddScore(scoreForPartMeteor);
+            if (sm != null) sm.AddScore(scoreForPartMeteor);
             Destroy(this.gameObject);
         }
     }

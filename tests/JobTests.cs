@@ -312,6 +312,20 @@ public class JobTests
         Assert.True(Count("SmallMeteor(Clone)") > 0);
         Assert.True(Find("EnemyBulletExplosion(Clone)").transform.position.y > -4);
         Assert.Null(Find("ScoreManager"));
+        // A shot or shield that touches a meteor or its parts here destroys them without a score.
+        Meteor big = Get<Spawner>().bigMeteor.GetComponent<Meteor>();
+        var hit = new GameObject("Hit");
+        hit.transform.position = new Vector3(0, 3);
+        hit.AddComponent<CircleCollider2D>().isTrigger = true;
+        foreach (var (tag, target) in new[] { ("Bullet", big.gameObject), ("Shield", big.meteorDestroyed) })
+        {
+            hit.tag = tag;
+            GameObject spawned = Spawn(target, 0, 3);
+            Step(3);
+            Assert.True(spawned == null || spawned.transform.childCount == 0);
+        }
+        Assert.Equal(0, Count("Part0"));
+        Assert.DoesNotContain("Exception", Log.ToString());
         Click("MenuBtn");
         Step();
         Assert.Equal("MainMenu", Scene);
