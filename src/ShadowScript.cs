@@ -18,6 +18,7 @@ public class ShadowScript : MonoBehaviour
     {
         m_SpriteRenderer = GetComponent<SpriteRenderer>();
         startColor = m_SpriteRenderer.color;
+        newColor = startColor;
     }
 
     void FixedUpdate()
@@ -34,7 +35,7 @@ public class ShadowScript : MonoBehaviour
 
         if(timer > 0)
         {
-            newColor += startColor + whiterColor;
+            newColor += whiterColor;
             m_SpriteRenderer.color = newColor;
             // While fading in, timer drops twice per step, so a 2.5 s value lasts about 1.25 s.
             timer -= Time.deltaTime;
@@ -42,7 +43,7 @@ public class ShadowScript : MonoBehaviour
         }
         if(timer <= 0)
         {
-            newColor += startColor - whiterColor;
+            newColor -= whiterColor;
             m_SpriteRenderer.color = newColor;
             
         }

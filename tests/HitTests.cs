@@ -87,6 +87,11 @@ public class HitTests
         Spawn(Get<Spawner>().smallMeteor, 10.3f, 4.9f); // enters the right and the top wall at once
         Run(1);
         Assert.Equal(1, Count("Shadow(Clone)"));
+        // It fades from the sprite's own colour, in and then out.
+        SpriteRenderer shadow = Find("Shadow(Clone)").GetComponent<SpriteRenderer>();
+        Assert.True(shadow.color.r == 1f && shadow.color.a > 1f);
+        Run(3);
+        Assert.True(shadow.color.r == 1f && shadow.color.a < 1f);
         GameObject gone = Spawn(Get<Spawner>().smallMeteor, 11.7f, -1);
         Step(2);
         Assert.True(gone == null);
