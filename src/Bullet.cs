@@ -32,8 +32,8 @@ public class Bullet : MonoBehaviour {
         Init();
 
         rb = GetComponent<Rigidbody2D>();
-        // Set once, scaled by the first frame's deltaTime: 100 * speedForce 5 * 0.016 gives 8
-        // units per second.
+        // Set once, scaled by the fixed timestep: 100 * speedForce 5 * 0.02 gives 10 units per
+        // second.
         Move();
     }
     void Update()
@@ -64,7 +64,7 @@ public class Bullet : MonoBehaviour {
     {
         if (typ == 1|| typ ==2)
         {
-            rb.velocity =  (100 * transform.up * speedForce * Time.deltaTime);
+            rb.velocity =  (100 * transform.up * speedForce * Time.fixedDeltaTime);
         }
     }
     void MoveFixed()

@@ -18,7 +18,7 @@ public class Plazma : MonoBehaviour {
     void Start () {
         rb = GetComponent<Rigidbody2D>();
         transform.localScale = new Vector3(sizeOnStart, sizeOnStart, sizeOnStart);
-        rb.velocity = (100 * transform.up * speedForce * Time.deltaTime);
+        rb.velocity = (100 * transform.up * speedForce * Time.fixedDeltaTime);
     }
 	
 	// Update is called once per frame

@@ -118,6 +118,20 @@ public class JobTests
         Run(0.2f);
         Assert.Equal("Ammo: 98", Txt("Ammo"));
         Assert.Equal(Color.white, Find("Ammo").GetComponent<Text>().color);
+        // A shot launched in a slowed frame (as DebugScene holds it) keeps its speed.
+        Player p = Get<Player>();
+        foreach (GameObject shot in new[] { p.bullet, p.bulletPlazma })
+        {
+            float[] speeds = new float[2];
+            for (int i = 0; i < 2; i++)
+            {
+                Time.timeScale = 1f - i / 2f;
+                GameObject s = Spawn(shot, 0, 0);
+                Step();
+                speeds[i] = s.GetComponent<Rigidbody2D>().velocity.magnitude;
+            }
+            Assert.Equal(speeds[0], speeds[1], 3);
+        }
     }
 
     [Fact]

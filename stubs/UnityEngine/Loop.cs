@@ -68,6 +68,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
+        public static float fixedDeltaTime = PlayerLoop.FrameTime;
         public static float timeScale = 1f;
         public static float time;
     }
