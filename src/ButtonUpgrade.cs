@@ -181,7 +181,7 @@ public class ButtonUpgrade : MonoBehaviour {
                 }
                 else
                 {
-                    newUpgradeTxt.text = (UpMan.ReturnCashDrop() + 5) + newUpgradeTxtString;
+                    newUpgradeTxt.text = (UpMan.ReturnCashDrop() + 5) + " " + newUpgradeTxtString;
                 }
                 break;
             case 3:
