@@ -1,5 +1,4 @@
 using Com.Google.Android.Gms.Common.Api;
-using System;
 namespace Com.Google.Android.Gms.Common.Api
 {
     /// <summary>
@@ -22,7 +21,7 @@ namespace Com.Google.Android.Gms.Common.Api
 {
     public interface ResultCallback<R> where R : Result
     {
-        void onResult(R arg_Result_1);
+        void onResult(R result);
     }
 }
 namespace Com.Google.Android.Gms.Games.Stats
@@ -30,9 +29,6 @@ namespace Com.Google.Android.Gms.Games.Stats
 public interface Stats
 {
 
-    /// <summary>
-    /// Boolean here is System.Boolean, the same type as bool.
-    /// </summary>
-    PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, Boolean arg_bool_2);
+    PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
 }
 }
