@@ -10,7 +10,7 @@ public class DotsInTutorial : MonoBehaviour
     private void Update()
     {
         // Only maxY is null-checked; minY must be assigned when maxY is.
-        if (!(maxY == null))
+        if (maxY != null)
         {
             if (smer)
             {

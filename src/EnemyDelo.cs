@@ -9,7 +9,7 @@ public class EnemyDelo : MonoBehaviour
     {
         targetSelect = GameObject.FindGameObjectWithTag("Player");
         // With no Player-tagged object, target stays unset and Update leaves the rotation alone.
-        if (!(targetSelect == null))
+        if (targetSelect != null)
         {
             target = targetSelect.GetComponent<Transform>();
         }
@@ -18,7 +18,7 @@ public class EnemyDelo : MonoBehaviour
 
     private void Update()
     {
-        if (!(target == null))
+        if (target != null)
         {
             Vector3 diference = target.position - transform.position;
             diference.Normalize();

@@ -178,7 +178,7 @@ public class Player : MonoBehaviour
     public void ResetPosition()
     {
         transform.position = startPosition;
-        transform.rotation = Quaternion.Euler(0, 0, 0);
+        transform.rotation = Quaternion.identity;
 
 
     }
@@ -263,7 +263,7 @@ public class Player : MonoBehaviour
         {
             {
                 Touch touch = Input.GetTouch(0);
-                var middle = (int)Screen.width / 2;
+                var middle = Screen.width / 2;
                 // A touch exactly on the middle column turns neither way.
                 if (touch.position.x < middle) { TurnLeft(); }
                 else if (touch.position.x > middle) { TurnRight(); }
