@@ -184,12 +184,8 @@ public class SpawnerWeapon : MonoBehaviour
     }
 
     private int RandomWeapon(){
-        int randomWeapon;
-
         // The upper bound is exclusive, giving 0 to 7; valueOfWeapons must not exceed the length
         // of weapons.
-        randomWeapon = Random.Range(0, valueOfWeapons);
-
-        return randomWeapon;
+        return Random.Range(0, valueOfWeapons);
     }
 }

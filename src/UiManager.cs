@@ -70,9 +70,6 @@ public class UiManager : MonoBehaviour
             playerGO = GameObject.Find("Ship");
             player = playerGO.GetComponent<Player>();
 
-            Image imgColorFollow = btnFinger.GetComponent<Image>();
-            Image imgColorNoFollow = btnClassic.GetComponent<Image>();
-
             ChangeBtnColor();
         }
             
@@ -90,8 +87,6 @@ public class UiManager : MonoBehaviour
             fingerFollow = PlayerPrefs.GetInt("fingerFollow");
             fingerFollowTemp = fingerFollow;
 
-            Image imgColorFollow = btnFinger.GetComponent<Image>();
-            Image imgColorNoFollow = btnClassic.GetComponent<Image>();
             ChangeBtnColor();
         }
 
