@@ -9,7 +9,7 @@ public class LodingScene : MonoBehaviour
     public float defaultTimer;
     private float loadingTimer;
     private int selectPhase = 1;
-    private bool x = false;
+    private bool loadStarted = false;
 
     private string textLoading;
     public float loadTimer = 2f;
@@ -73,12 +73,12 @@ public class LodingScene : MonoBehaviour
     private void LoadMainMenu()
     {
         loadTimer -= Time.deltaTime;
-        // x keeps the async load from starting again on later frames. Scene index 1 must be the
-        // main menu in the build settings.
-        if (loadTimer <= 0f && !x)
+        // loadStarted keeps the async load from starting again on later frames. Scene index 1 must
+        // be the main menu in the build settings.
+        if (loadTimer <= 0f && !loadStarted)
         {
             SceneManager.LoadSceneAsync(1);
-            x = true;
+            loadStarted = true;
         }
     }
 }

@@ -35,18 +35,18 @@ public class Rocket : MonoBehaviour {
     
     void ChoseTarget()
     {
-        GameObject[] enemy1 = GameObject.FindGameObjectsWithTag("Meteor");
-        GameObject[] enemy2 = GameObject.FindGameObjectsWithTag("BigMeteor");
-        GameObject[] enemy3 = GameObject.FindGameObjectsWithTag("Enemy");
-        GameObject[] vsetkyMeteoriti = enemy1.Concat(enemy2).ToArray();
-        GameObject[] vsetky = vsetkyMeteoriti.Concat(enemy3).ToArray();
+        GameObject[] meteors = GameObject.FindGameObjectsWithTag("Meteor");
+        GameObject[] bigMeteors = GameObject.FindGameObjectsWithTag("BigMeteor");
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
+        GameObject[] vsetkyMeteoriti = meteors.Concat(bigMeteors).ToArray();
+        GameObject[] vsetky = vsetkyMeteoriti.Concat(enemies).ToArray();
 
         foreach (GameObject currentEnemy in vsetky)
         {
-            float distanceToCoin = Vector3.Distance(transform.position, currentEnemy.transform.position);
-            if (distanceToCoin < shortestDistance)
+            float distanceToEnemy = Vector3.Distance(transform.position, currentEnemy.transform.position);
+            if (distanceToEnemy < shortestDistance)
             {
-                shortestDistance = distanceToCoin;
+                shortestDistance = distanceToEnemy;
                 nearestEnemy = currentEnemy;
             }
 

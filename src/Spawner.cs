@@ -155,9 +155,9 @@ public class Spawner : MonoBehaviour
     /// </summary>
     private void RandomMiesto()             // spawns object in different place outside of screen
     {
-        int pom = Random.Range(0, 2);
+        int side = Random.Range(0, 2);
 
-        if (pom == 0)
+        if (side == 0)
         {
             // This uses myWorld.y and its negative as the screen height range, which matches a
             // camera centred at the origin.

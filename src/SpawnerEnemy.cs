@@ -10,7 +10,7 @@ public class SpawnerEnemy : MonoBehaviour
 
 
     public GameObject[] Enemies;
-    private bool x = false;
+    private bool onRight = false;
     public float defaultTimer1;
     public float startEnemyTimer1;
     public float defaultTimer2;
@@ -93,16 +93,16 @@ public class SpawnerEnemy : MonoBehaviour
 
     private void RandomMiestoSpawner()
     {
-        // Sides alternate strictly, starting with +myWorld.x + 1 because x starts false.
-        if (x == true)
+        // Sides alternate strictly, starting with +myWorld.x + 1 because onRight starts false.
+        if (onRight == true)
         {
             spawnerPos = new Vector3(-myWorld.x - 1, transform.position.y, 20);
-            x = false;
+            onRight = false;
         }
         else
         {
             spawnerPos = new Vector3(myWorld.x + 1, transform.position.y, 20);
-            x = true;
+            onRight = true;
         }
     }
 

@@ -19,7 +19,7 @@ public class SpawnerWeapon : MonoBehaviour
     public float timeWeapons;
     private float weaponTimer;
 
-    private bool x = false;
+    private bool onRight = false;
 
     private UiManager ui;
     private GameObject uiGO;
@@ -171,15 +171,15 @@ public class SpawnerWeapon : MonoBehaviour
 
     private void RandomMiestoSpawner()
     {
-        if (x == true)
+        if (onRight == true)
         {
             spawnerPos = new Vector3(-myWorld.x - 1, transform.position.y, transform.position.z);
-            x = false;
+            onRight = false;
         }
         else
         {
             spawnerPos = new Vector3(myWorld.x + 1, transform.position.y, transform.position.z);
-            x = true;
+            onRight = true;
         }
     }
 
