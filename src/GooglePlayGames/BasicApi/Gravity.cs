@@ -1,6 +1,6 @@
 namespace GooglePlayGames.BasicApi {
 /// <summary>
-/// Seznam míst pro umístění oznámení o pozvání, oznámení nebo jiného modálního popupu.
+/// Places where an invitation notification, a notification or another modal popup can be shown.
 /// </summary>
   public enum Gravity {
     /// <summary>

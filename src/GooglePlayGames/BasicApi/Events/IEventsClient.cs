@@ -10,35 +10,33 @@ namespace GooglePlayGames.BasicApi.Events
     public interface IEventsClient
     {
         /// <summary>
-        /// Liest die Liste aller Ereignisse, die für den Aufrufer sichtbar sind, ohne die Definitionen zu lesen.
+        /// Fetches the list of all events visible to the caller, without their definitions.
         /// </summary>
-        /// <param name="source">Datenquelle (z. B. lokaler Cache vs. Netzwerk)</param>
+        /// <param name="source">Data source (e.g. local cache vs. network)</param>
         /// <param name="callback">
-        /// Rückruf wird am Ende der Vorgang abgeschlossen identifiziert, abhängig von der
-        /// DataSource, die aus dem Cache gelesen wurde, und welche Daten, die zuletzt auf dem Datenträger
-        /// gespeichertem wurde, sowie bevorzugte Daten von
-        /// Netzwerk gelesen werden kann.
+        /// Callback invoked when the operation completes; depending on the DataSource, the data
+        /// comes from the local cache or from the network.
         /// </param>
         void FetchAllEvents(
             DataSource source,
             Action<ResponseStatus, List<IEvent>> callback);
 
         /// <summary>
-        /// Liest die Ereignisdefinition.
+        /// Fetches the event definition.
         /// </summary>
-        /// <param name="source">Datenquelle (z. B. lokaler Cache vs. Netzwerk)</param>
-        /// <param name="eventId">Die ID des Ereignisses.</param>
-        /// <param name="callback">Rückruf wird nach Abschluss des Vorgangs aufgerufen.</param>
+        /// <param name="source">Data source (e.g. local cache vs. network)</param>
+        /// <param name="eventId">The ID of the event.</param>
+        /// <param name="callback">Callback invoked when the operation completes.</param>
         void FetchEvent(
             DataSource source,
             string eventId,
             Action<ResponseStatus, IEvent> callback);
 
         /// <summary>
-        /// Erhöht das angegebene Ereignis.
+        /// Increments the given event.
         /// </summary>
-        /// <param name="eventId">Die ID des Ereignisses, das erhöht werden soll.</param>
-        /// <param name="stepsToIncrement">Schritte zum Erhöhen des Ereignissen.</param>
+        /// <param name="eventId">The ID of the event to increment.</param>
+        /// <param name="stepsToIncrement">Number of steps to increment the event by.</param>
         void IncrementEvent(string eventId, uint stepsToIncrement);
     }
 }
