@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static G;
 
-/// <summary>Deaths, the best score and the ads after deaths (job 10).</summary>
+/// <summary>Deaths, the best score and the ads after deaths.</summary>
 public class GameOverTests
 {
     [Fact]

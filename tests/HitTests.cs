@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static G;
 
-/// <summary>What shots, blasts, walls and deleters do to what they touch (job 7).</summary>
+/// <summary>What shots, blasts, walls and deleters do to what they touch.</summary>
 public class HitTests
 {
     [Fact]

@@ -8,11 +8,11 @@ using Xunit;
 using static G;
 using Object = UnityEngine.Object;
 
-/// <summary>One test per job of shared/jobs.md, through the scenes the host builds.</summary>
+/// <summary>One test per job the game offers, through the scenes the host builds.</summary>
 public class JobTests
 {
     [Fact]
-    public void Job01_StartUpWritesDefaultsAnimatesAndLoadsTheMenu()
+    public void StartUpWritesDefaultsAnimatesAndLoadsTheMenu()
     {
         Boot();
         Assert.Equal(1, PlayerPrefs.GetInt("newbie"));
@@ -37,7 +37,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_MainMenuShowsBestAndCashAndItsButtonsLeadOn()
+    public void MainMenuShowsBestAndCashAndItsButtonsLeadOn()
     {
         Boot();
         PlayerPrefs.SetInt("BestScore", 120);
@@ -68,7 +68,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_FirstStartSavesTheControlChoiceKeepsTheShipInAndPlays()
+    public void FirstStartSavesTheControlChoiceKeepsTheShipInAndPlays()
     {
         Boot();
         Load(1);
@@ -95,7 +95,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_TheShipThrustsAndAnArrowKeyTurnsIt()
+    public void TheShipThrustsAndAnArrowKeyTurnsIt()
     {
         Boot();
         Transform ship = Game().transform;
@@ -106,7 +106,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_Weapon1FiresAtItsRateAndSpendsAmmo()
+    public void Weapon1FiresAtItsRateAndSpendsAmmo()
     {
         Boot();
         Game();
@@ -135,7 +135,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_SpawnersBringMeteorsDotsEnemiesUnlockedPickupsAndAComet()
+    public void SpawnersBringMeteorsDotsEnemiesUnlockedPickupsAndAComet()
     {
         Boot();
         PlayerPrefs.SetInt("lockWeapon3", 0);
@@ -153,7 +153,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_AShotDestroysAMeteorAndScores()
+    public void AShotDestroysAMeteorAndScores()
     {
         Boot();
         Load(1, 2);
@@ -165,7 +165,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_PickupsAddAmmoChangeTheWeaponAndSaveCash()
+    public void PickupsAddAmmoChangeTheWeaponAndSaveCash()
     {
         Boot();
         PlayerPrefs.SetInt("typeOfWeapon", 6);
@@ -188,7 +188,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_ShieldFollowsTheShipAndSpendsAChargePerHit()
+    public void ShieldFollowsTheShipAndSpendsAChargePerHit()
     {
         Boot();
         PlayerPrefs.SetInt("shield", 2);
@@ -211,7 +211,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_HittingAWallEndsTheGameAndSavesTheNewBest()
+    public void HittingAWallEndsTheGameAndSavesTheNewBest()
     {
         Boot();
         Load(1, 2);
@@ -232,7 +232,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_PauseResumesAndATappedCometPaysAndPauses()
+    public void PauseResumesAndATappedCometPaysAndPauses()
     {
         Boot();
         Game();
@@ -257,7 +257,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_UpgradesBuyUnlockAndEarnCash()
+    public void UpgradesBuyUnlockAndEarnCash()
     {
         Boot();
         PlayerPrefs.SetInt("cash", 100);
@@ -282,7 +282,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_OptionsChangeVolumesAtOnceSaveResetAndDeleteAll()
+    public void OptionsChangeVolumesAtOnceSaveResetAndDeleteAll()
     {
         Boot();
         Load(4);
@@ -310,7 +310,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_ManualsShowDriftingMeteorsBurstingShotsAndABobbingDot()
+    public void ManualsShowDriftingMeteorsBurstingShotsAndABobbingDot()
     {
         Boot();
         Load(6);
@@ -352,7 +352,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_PlayGamesSignsInCountsEventsAndShowsItsScreens()
+    public void PlayGamesSignsInCountsEventsAndShowsItsScreens()
     {
         Boot();
         Load(1);
@@ -371,7 +371,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_OneAudioManagerPlaysSoundsScaledByTheirSetting()
+    public void OneAudioManagerPlaysSoundsScaledByTheirSetting()
     {
         Boot();
         Load(1, 4);
@@ -389,7 +389,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_JoysticksTurnADragIntoAnInputOfLengthUpToOne()
+    public void JoysticksTurnADragIntoAnInputOfLengthUpToOne()
     {
         Reset();
         RectTransform Pad(string name, Vector3 at)
@@ -432,7 +432,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_DebugSceneHoldsTheTimeScale()
+    public void DebugSceneHoldsTheTimeScale()
     {
         Reset();
         new GameObject("Debug").AddComponent<DebugScene>().TimeSpeed = 0.5f;

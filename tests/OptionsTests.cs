@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static G;
 
-/// <summary>Defaults on start-up, the delete-all panel and sounds (jobs 1, 13 and 16).</summary>
+/// <summary>Defaults on start-up, the delete-all panel and sounds.</summary>
 public class OptionsTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 using static G;
 using Object = UnityEngine.Object;
 
-/// <summary>The shield's charges and look (job 9) and the spawners' rules (job 6).</summary>
+/// <summary>The shield's charges and look and the spawners' rules.</summary>
 public class ShieldSpawnTests
 {
     [Fact]

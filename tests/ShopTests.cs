@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static G;
 
-/// <summary>The upgrade screen's rules (job 12).</summary>
+/// <summary>The upgrade screen's rules.</summary>
 public class ShopTests
 {
     static void Shop(int cash)

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static G;
 
-/// <summary>Firing, ammo and steering rules of Player (jobs 4 and 5).</summary>
+/// <summary>Firing, ammo and steering rules of Player.</summary>
 public class WeaponTests
 {
     [Fact]
